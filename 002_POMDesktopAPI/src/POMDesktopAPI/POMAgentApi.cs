@@ -1,5 +1,4 @@
 using Galdevia.POM.AgentApi.Common;
-using Galdevia.POM.AgentApi.NSPModel;
 using Galdevia.POM.Agent.ObjectModel;
 using log4net;
 using System.Linq;

@@ -50,6 +50,12 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// Agent is in Pending NotReady state
         /// </summary>
         [EnumMember()]
-        PendingNotReady
+        PendingNotReady,
+
+        /// <summary>
+        /// Agent is in OutOfService state
+        /// </summary>
+        [EnumMember()]
+        OutOfService
     }
 }

@@ -45,7 +45,13 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// Masked write type of attribute.
         /// </summary>
         [EnumMember()]
-        MASKED_WRITE
+        MASKED_WRITE,
+
+        /// <summary>
+        /// String type of attribute.
+        /// </summary>
+        [EnumMember()]
+        STRING
     }
 
 }

@@ -85,6 +85,9 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// A callback
         ///</summary>
         [EnumMember()]
-        Callback = 10
+        Callback = 10,
+
+        [EnumMember()]
+        NULL = 11
 	}
 }

@@ -43,7 +43,25 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// Strict agent back type.
         /// </summary>
         [EnumMember()]
-        StrictAgent
+        StrictAgent,
+
+        /// <summary>
+        /// Email call back type.
+        /// </summary>
+        [EnumMember()]
+        Email,
+
+        /// <summary>
+        /// Error call back type.
+        /// </summary>
+        [EnumMember()]
+        Error,
+
+        /// <summary>
+        /// Fax call back type.
+        /// </summary>
+        [EnumMember()]
+        Fax
     }
 
 }

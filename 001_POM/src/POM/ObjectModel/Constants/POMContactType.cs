@@ -50,6 +50,12 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// Manual contact type.
         /// </summary>
         [EnumMember()]
-        Manual
+        Manual,
+
+        /// <summary>
+        /// Other contact type.
+        /// </summary>
+        [EnumMember()]
+        Other
     }
 }

@@ -38,6 +38,15 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// An external PBX extension is the destination of the contact.
         /// </summary>
         [EnumMember()]
-        External
+        External,
+
+        [EnumMember()]
+        Email,
+
+        [EnumMember()]
+        Error,
+
+        [EnumMember()]
+        Fax
     }
 }

@@ -125,7 +125,10 @@ namespace Galdevia.POM.Agent.ObjectModel
         /// Failed because agent has reached max consultation attempts.
         /// </summary>
         [EnumMember()]
-        Agent_Max_Consult_Attempts_Reached
+        Agent_Max_Consult_Attempts_Reached,
+
+        [EnumMember()]
+        INVALID_POM_DIAL_FAIL_REASON
     }
 
 }

@@ -35,8 +35,12 @@ public class Example
         PrintingHandler handler = new PrintingHandler();
         POMAgent agent = POMAgentFactory.getPOMAgent(args[2], handler);
 
-        agent.AGTLogon(args[2], args[3], false, "en_US", "UTC", args.Length > 4 ? args[4] : "Default");
-        int result = (int)handler.Await(nameof(handler.AGTLogonRESP))[0];
+        int result = agent.AGTLogon(args[2], args[3], false, "en_US", "UTC", args.Length > 4 ? args[4] : "Default");
+        Console.WriteLine("AGTLogon: " + result);
+        if (result == 0)
+        {
+            result = (int)handler.Await(nameof(handler.AGTLogonRESP))[0];
+        }
         if (result != 0)
         {
             POMAgentFactory.deinit();
@@ -200,4 +204,5 @@ public class PrintingHandler : POMAgentHandlerInterface
     public override void AGTDialFailedErrorInfo(POMWrapupDetails wrapupDetails, POMErrorInfo failErrorInfo, string sessionID) => Got(nameof(AGTDialFailedErrorInfo), wrapupDetails, failErrorInfo, sessionID);
     public override void AGTConsultDialFailedErrorInfo(POMErrorInfo failErrorInfo, string sessionID) => Got(nameof(AGTConsultDialFailedErrorInfo), failErrorInfo, sessionID);
     public override void AGTSessionIDChange(string oldSessionID, string newSessionID) => Got(nameof(AGTSessionIDChange), oldSessionID, newSessionID);
+    public override void CC_UnknownCommandRESP(int result) => Got(nameof(CC_UnknownCommandRESP), result);
 }

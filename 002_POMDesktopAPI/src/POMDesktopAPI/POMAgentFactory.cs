@@ -86,6 +86,10 @@ public class POMAgentFactory
                 POMAgentFactory.tracer.error("POMAgentFactory::init() - No PAM's could be connected.");
                 libUserAddressMap.Clear();
                 libUserAddressMap = null;
+                zoneSocketMap = null;
+                agentMap = null;
+                agentSocketMap = null;
+                zoneIPMap = null;
                 return false;
             }
 
@@ -154,6 +158,10 @@ public class POMAgentFactory
                 POMAgentFactory.tracer.error("POMAgentFactory::init() - No PAM's could be connected.");
                 libUserAddressMap.Clear();
                 libUserAddressMap = null;
+                zoneSocketMap = null;
+                agentMap = null;
+                agentSocketMap = null;
+                zoneIPMap = null;
                 return false;
             }
 

@@ -410,6 +410,10 @@ namespace POMDesktopAPI
             throw new NotImplementedException();
         }
 
+        public override void CC_UnknownCommandRESP(int result)
+        {
+        }
+
         public override void AGTGetWorkRequestIdRESP(POMContextStoreData pomContextStoreData, string sessionID, int result)
         {
             throw new NotImplementedException();

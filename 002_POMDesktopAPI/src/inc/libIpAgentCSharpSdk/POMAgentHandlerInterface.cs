@@ -736,5 +736,12 @@ namespace POMDesktopAPI
         /// New Session ID
         /// </param> 
         public abstract void AGTSessionIDChange(string oldSessionID, string newSessionID);
+
+        /// <summary>
+        /// Provides the PAM's answer to a command it does not know.
+        /// </summary>
+        /// <param name="result"> Error code of the PAM.
+        /// </param>
+        public abstract void CC_UnknownCommandRESP(int result);
     }
 }

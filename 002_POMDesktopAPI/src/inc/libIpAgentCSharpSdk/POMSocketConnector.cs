@@ -398,7 +398,7 @@ namespace POMDesktopAPI
 						MessageHeader msgHeader = new MessageHeader(agentCommand.getAgentAPIList(), MessageTypeList.R, agentCommand.getAgentId());
 						msg.setCommandHeader(msgHeader);
 
-						msg.setResult(SDKReturnCodes.POM_NOT_AVAILABLE.ToString());
+						msg.setResult(((int)SDKReturnCodes.POM_NOT_AVAILABLE).ToString());
 
 						//Sending this message to POM Proxy
 						POMAgentFactory.sendErrorCommandResponseToPOMProxy(sc, msg);

@@ -51,7 +51,14 @@ namespace POMDesktopAPI
             Object state)
         {
             AgentFeedbackExecutor afe = (AgentFeedbackExecutor)state;
-            System.Threading.Thread.CurrentThread.Name = "POMSDKAgentFeedbackExecutor-"+System.Threading.Thread.CurrentThread.ManagedThreadId;
+            try
+            {
+                System.Threading.Thread.CurrentThread.Name = "POMSDKAgentFeedbackExecutor-"+System.Threading.Thread.CurrentThread.ManagedThreadId;
+            }
+            catch (InvalidOperationException)
+            {
+                //a thread pool thread can be named only once
+            }
             try
             {
                 bool flag = true;

@@ -329,7 +329,14 @@ public class POMAgentFactory
     //Thread that tries connecting to POM.
     public static void TryConnectingToPOMThread(Object state)
     {
-        Thread.CurrentThread.Name = "TryConnectingToPOMThread" + Thread.CurrentThread.ManagedThreadId.ToString();
+        try
+        {
+            Thread.CurrentThread.Name = "TryConnectingToPOMThread" + Thread.CurrentThread.ManagedThreadId.ToString();
+        }
+        catch (InvalidOperationException)
+        {
+            //a thread pool thread can be named only once
+        }
 
         POMAgentFactory.tracer.fine("POMAgentFactory::TryConnectingToPOMThread() TryConnectingToPOMThread starting ....");
         bool killthread = false;
@@ -821,9 +828,8 @@ public class POMAgentFactory
         if (pomServer == null)
         {
             pomServer = new POMServer();
-            pomServer.SetHandler(pServerHdlrIntf);
-
         }
+        pomServer.SetHandler(pServerHdlrIntf);
         return pomServer;
     }
 
@@ -1028,7 +1034,7 @@ public class POMAgentFactory
                     {
                         if (pair.Value.pamAddress != null)
                         {
-                            if (string.Compare(pair.Value.pamAddress.ipAddress, pamInfo.ipAddress) == 0 && pair.Value.pamAddress.port == pamInfo.port)
+                            if (pair.Value.pamAddress == pamInfo)
                             {
                                 key = pair.Key;
                                 break;

@@ -5,11 +5,13 @@
  * It has no dialer, routing or PAM logic of its own.
  *
  * Start: mono PamStandIn.exe <host> <port> [<data file>]
- * Push : each line on standard input, <agentId> <EventName> <param>|<param>|...
+ * Push : each line on standard input, <agentId> <EventName> <param>|<param>|..., sent as a notification;
+ *        an <EventName> that ends in RESP is sent as the response of that command, its first param the result.
  */
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -103,8 +105,16 @@ public class PamStandIn
                 return false;
             }
         }
+        string[] parameters = parts.Length > 2 ? parts[2].Split('|') : new string[0];
+        if (parts[1].EndsWith("RESP"))
+        {
+            //a response: its first param is the result
+            AgentAPIList command = (AgentAPIList)Enum.Parse(typeof(AgentAPIList), parts[1].Substring(0, parts[1].Length - 4));
+            connection.Send(command, MessageTypeList.R, parts[0], 999, parameters[0], parameters.Skip(1).ToArray());
+            return true;
+        }
         AgentAPIList eventName = (AgentAPIList)Enum.Parse(typeof(AgentAPIList), parts[1]);
-        connection.Send(eventName, MessageTypeList.N, parts[0], 999, null, parts.Length > 2 ? parts[2].Split('|') : new string[0]);
+        connection.Send(eventName, MessageTypeList.N, parts[0], 999, null, parameters);
         return true;
     }
 

@@ -64,7 +64,12 @@ public class PamStandIn
             {
                 continue;
             }
-            Values(line.Substring(0, space)).Add(line.Substring(space + 1));
+            string key = line.Substring(0, space);
+            if (!data.ContainsKey(key))
+            {
+                data[key] = new List<string>();
+            }
+            data[key].Add(line.Substring(space + 1));
         }
         certificate = new X509Certificate2(Path.Combine(folder, "localhost.pfx"), "standin");
     }
@@ -120,11 +125,7 @@ public class PamStandIn
 
     private List<string> Values(string key)
     {
-        if (!data.ContainsKey(key))
-        {
-            data[key] = new List<string>();
-        }
-        return data[key];
+        return data.ContainsKey(key) ? data[key] : new List<string>();
     }
 
     private string Value(string key)

@@ -88,6 +88,7 @@ namespace POMDesktopAPI
 			lock (lockObject)
 			{
 				Tracer.getTracer().finest("SocketClient::StopSocketClient()");
+				stopSocketClientThread = true;
 				if (secTcpClient != null)
 				{
                     secTcpClient.Close();
@@ -121,7 +122,6 @@ namespace POMDesktopAPI
                     }
                     catch (Exception){} 
 				}
-				stopSocketClientThread = true;
 			}
 		}
 
@@ -496,7 +496,7 @@ namespace POMDesktopAPI
                         else
                         {
                             tracer.finest("SocketClient::ProcessThread invoking connectToServer");
-                            if (!connectToServer(false, POMAgentFactory.INTERNAL_CMD_AGENTID + zoneName))
+                            if (stopSocketClientThread || !connectToServer(false, POMAgentFactory.INTERNAL_CMD_AGENTID + zoneName))
                             {
                                 tracer.finest("SocketClient::ProcessThread connectToServer returned false. Exiting now. Setting exitProcessThread = true.");
                                 exitProcessThread = true;

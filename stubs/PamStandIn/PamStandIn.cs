@@ -47,7 +47,14 @@ public class PamStandIn
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            pam.Push(line);
+            try
+            {
+                pam.Push(line);
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("PAM stand-in: cannot push '" + line + "': " + e.Message);
+            }
         }
         Thread.Sleep(Timeout.Infinite);
     }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading;
 using Galdevia.POM.Agent.ObjectModel;
 using Galdevia.POM.DesktopAPI;
@@ -94,6 +96,8 @@ public class JobTests
         agent.AGTStateChange(POMAgentState.Ready, "0", "Ready", false);
         object[] call = handler.Await("AGTCallNotify");
         PamFixture.AssertContact((POMContact)call[0]);
+        POMContact contact = (POMContact)call[0], copy = PamFixture.XmlRoundTrip(contact);
+        Assert.Equal(new[] { contact.ScriptURL, contact.ScriptFailoverURL, contact.SkillsetName, contact.DefaultNumber }, new[] { copy.ScriptURL, copy.ScriptFailoverURL, copy.SkillsetName, copy.DefaultNumber });
         string sid = (string)call[1];
         Assert.StartsWith("s", sid);
 
@@ -233,6 +237,7 @@ public class JobTests
             dests = (POMCallbackDest[])values[1];
             Assert.Equal(PamFixture.Data("callbackdest"), dests.Select(d => string.Join(";", d.destinationName, d.destinationValue, d.callbackType, d.timeZone, d.presence, d.state, d.pomZone)));
         }
+        Assert.Equal(dests.Select(d => d.state + ";" + d.pomZone), PamFixture.XmlRoundTrip(dests).Select(d => d.state + ";" + d.pomZone));
 
         POMContactNumber number = new POMContactNumber { IsDefault = true, Name = "Home", Number = "5551234", Timezone = "UTC", State = "NY", Wireless = "false" };
         agent.AGTCreateCallback(POMCallbackType.Agent, dests[1], "2026-12-20 10:00", "UTC", "2026-12-31 23:59", number, "call after ten", "s-8");
@@ -256,6 +261,8 @@ public class JobTests
         POMPhone phone = Assert.Single(details.PhoneFields);
         PamFixture.AssertAttribute("phone1", "5551234", POMAttributeType.WRITE, phone.phoneNumber);
         Assert.Equal(new[] { "1", "America/New_York", "NY", "false" }, new[] { phone.countryCode.value, phone.timezone.value, phone.state.value, phone.wireless.value });
+        POMPhone copy = Assert.Single(PamFixture.XmlRoundTrip(details).PhoneFields);
+        Assert.Equal(new[] { "5551234", "1", "America/New_York", "NY", "false" }, new[] { copy.phoneNumber, copy.countryCode, copy.timezone, copy.state, copy.wireless }.Select(a => a.value));
         Assert.Equal(new[] { "john.smith@mail.test", "js@work.test" }, details.EmailFields.Select(e => e.value));
         POMAddress address = Assert.Single(details.AddressList);
         Assert.Equal(new[] { "1 Main St", "Apt 2", "", "", "", "USA", "10001" },
@@ -372,6 +379,11 @@ public class JobTests
         Assert.Equal("1014", handler.Await("GetAgentStatus")[0]);
         agent.GetAgentStatusResponse(new POMAgentStatus { AgentState = POMAgentState.Ready, CallState = POMCallState.Idle, NailupStatus = POMNailupStatus.NailedUp });
         Assert.Equal(0, handler.Await("GetAgentStatusResponseRESP")[0]);
+        DataContractSerializer serializer = new DataContractSerializer(typeof(POMAgentStatus));
+        MemoryStream stream = new MemoryStream();
+        serializer.WriteObject(stream, new POMAgentStatus { AgentState = POMAgentState.Ready, NailupStatus = POMNailupStatus.NailedUp }); //its call state never set
+        stream.Position = 0;
+        Assert.Equal(POMCallState.NoState, ((POMAgentStatus)serializer.ReadObject(stream)).CallState);
     }
 
     private class ServerRecorder : POMServerHandlerInterface

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Xml.Serialization;
 using Galdevia.POM.Agent.ObjectModel;
 using Galdevia.POM.DesktopAPI;
 using POMDesktopAPI;
@@ -114,6 +115,15 @@ public class PamFixture : IDisposable
         Assert.Equal(key, attribute.key);
         Assert.Equal(value, attribute.value);
         Assert.Equal(type, attribute.attributeType);
+    }
+
+    /// <summary> The value as a desktop's XmlSerializer writes it and reads it back. </summary>
+    public static T XmlRoundTrip<T>(T value)
+    {
+        XmlSerializer serializer = new XmlSerializer(typeof(T));
+        StringWriter writer = new StringWriter();
+        serializer.Serialize(writer, value);
+        return (T)serializer.Deserialize(new StringReader(writer.ToString()));
     }
 }
 

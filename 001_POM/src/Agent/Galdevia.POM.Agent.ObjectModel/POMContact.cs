@@ -214,7 +214,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 1, IsNullable = false)]
+        [XmlElement(Order = 19, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public string ScriptFailoverURL
         {
@@ -242,7 +242,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 3, IsNullable = false)]
+        [XmlElement(Order = 5, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public string DefaultNumber
         {
@@ -1117,7 +1117,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 5, IsNullable = false)]
+        [XmlElement(Order = 6, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public string pomZone
         {
@@ -1160,7 +1160,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 0, IsNullable = false)]
+        [XmlElement(Order = 1, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public POMAttribute countryCode
         {
@@ -1174,7 +1174,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 0, IsNullable = false)]
+        [XmlElement(Order = 2, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public POMAttribute timezone
         {
@@ -1188,7 +1188,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 0, IsNullable = false)]
+        [XmlElement(Order = 3, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public POMAttribute state
         {
@@ -1202,7 +1202,7 @@ namespace Galdevia.POM.Agent.ObjectModel
             }
         }
 
-        [XmlElement(Order = 0, IsNullable = false)]
+        [XmlElement(Order = 4, IsNullable = false)]
         [System.Runtime.Serialization.DataMember()]
         public POMAttribute wireless
         {

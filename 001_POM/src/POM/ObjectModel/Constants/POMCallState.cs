@@ -25,6 +25,7 @@ namespace Galdevia.POM.Agent.ObjectModel
 	public enum POMCallState
 	{
 		/// <summary> State has not yet been updated </summary>
+		[EnumMember()]
 		NoState = 0,
 
         /// <summary>

@@ -275,6 +275,11 @@ public class JobTests
         Assert.Equal("s-9", changed[1]);
         Assert.True(details.UpdateAttribute((POMAttribute)changed[0]));
         Assert.Equal("Jack", details.Firstname.value);
+        agent.AGTSetCustomerDetail(new POMKeyValuePair { key = "notes", value = "discount=10%" }, "s-9");
+        handler.Await("AGTSetCustomerDetailRESP");
+        Assert.Equal("discount=10%", ((POMAttribute)handler.Await("AGTCustomerDetailsChanged")[0]).value);
+        pam.Push("1009 AGTCustomerDetailsChanged sessionID=s-9|vip");
+        PamFixture.AssertAttribute("vip", "", POMAttributeType.STRING, (POMAttribute)handler.Await("AGTCustomerDetailsChanged")[0]);
 
         agent.AGTGetContactAttributes();
         POMAttribute[] attributes = (POMAttribute[])handler.Await("AGTGetContactAttributesRESP")[0];

@@ -467,6 +467,7 @@ namespace POMDesktopAPI
 					if (bytesRead == -1)
 					{
 						tracer.finest("bytesRead in SocketClient: " + bytesRead);
+						pos = 0; //the packet the lost connection left unfinished is dropped
 
 						System.Threading.Thread.Sleep(10);
                         if (exitIfCannotConnect == true)
@@ -511,12 +512,13 @@ namespace POMDesktopAPI
 					tracer.finest("SocketClient::ProcessThread() SocketException - " + e.Message);
 					tracer.finest("SocketClient::ProcessThread() bytesRead = " + bytesRead);
 					tracer.finest("SocketClient::ProcessThread() Stack Trace : " + e.StackTrace);
+					bytesRead = 0; //no byte was read
 				}
 				try
 				{
-					if ((bytesRead == 0) && (pos == 0))
+					if (bytesRead == 0)
 					{
-						tracer.finest("SocketClient::ProcessThread() bytesRead = pos = 0");
+						tracer.finest("SocketClient::ProcessThread() bytesRead = 0");
 						System.Threading.Thread.Sleep(10);
 						continue;
 					}

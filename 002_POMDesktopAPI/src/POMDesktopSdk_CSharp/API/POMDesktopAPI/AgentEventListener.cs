@@ -814,7 +814,7 @@ internal class AgentEventListener
         {
             attribute.key = "";
         }
-        if (tokens.Length >= 1)
+        if (tokens.Length > 1)
         {
             String tbd = tokens[1];
             if (tokens.Length > 1)
@@ -845,7 +845,7 @@ internal class AgentEventListener
             }
             else
             {
-                attribute.value = tokens[1];
+                attribute.value = tbd;
             }
         }
         else

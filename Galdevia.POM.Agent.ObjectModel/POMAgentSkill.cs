@@ -10,47 +10,43 @@ using System.Xml.Serialization;
 namespace Galdevia.POM.Agent.ObjectModel
 {
      /**
-     * <summary>Implements POMSkillSet structure. This data structure is used to
-     * holds details about a skill set.
-     * This structure is used by the get skillset API in 
+     * <summary>Implements POMAgentSkill structure. This data structure is used to
+     * hold details about an agent skill.
+     * This structure is used by the <c>get_agent_skills</c> API in 
      * <code>AgentAPI</code> module.
      * </summary>
-     * 
-     * <seealso cref="Galdevia.POM.Agent.API.get_skillset"/>
+     *
+     * <seealso cref="Galdevia.POM.Agent.API.get_agent_skills"/>
      */
-    [DataContractAttribute(Namespace = "Galdevia.POM.Agent.ObjectModel", Name = "POMSkillset")]
+    [DataContractAttribute(Namespace = "Galdevia.POM.Agent.ObjectModel", Name = "POMAgentSkill")]
     [XmlType(Namespace = "Galdevia.POM.Agent.ObjectModel")]
-    public class POMSkillset
+    public class POMAgentSkill
     {
-        /// <summary>Holds unique skillset ID.</summary>
+        /// <summary>Holds unique skill ID.</summary>
         [DataMember()]
-        [XmlElement(Order=0, IsNullable=false)]
-        public String skillsetID
+        [XmlElement(Order = 0, IsNullable = false)]
+        public String id
         {
-            get { return skillsetIDField; }
-            set { skillsetIDField = value; }
+            get;
+            set;
         }
-        private String skillsetIDField;
 
-        /// <summary>Holds skillset name.</summary>
+        /// <summary>Holds skill name.</summary>
         [DataMember()]
-        [XmlElement(Order=1, IsNullable=false)]
-        public String skillsetName
+        [XmlElement(Order = 1, IsNullable = false)]
+        public String name
         {
-            get { return skillsetNameField; }
-            set { skillsetNameField = value; }
+            get;
+            set;
         }
-        private String skillsetNameField;
 
-        /// <summary>Holds skillset level.</summary>
+        /// <summary>Holds skill level.</summary>
         [DataMember()]
-        [XmlElement(Order=2, IsNullable=false)]
-        public String skillsetLevel
+        [XmlElement(Order = 2, IsNullable = false)]
+        public String level
         {
-            get { return skillsetLevelField; }
-            set { skillsetLevelField = value; }
+            get;
+            set;
         }
-        private String skillsetLevelField;
-    
     }
 }

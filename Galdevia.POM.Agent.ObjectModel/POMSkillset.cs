@@ -10,43 +10,47 @@ using System.Xml.Serialization;
 namespace Galdevia.POM.Agent.ObjectModel
 {
      /**
-     * <summary>Implements POMAgentSkill structure. This data structure is used to
-     * hold details about an agent skill.
-     * This structure is used by the <c>get_agent_skills</c> API in 
+     * <summary>Implements POMSkillSet structure. This data structure is used to
+     * holds details about a skill set.
+     * This structure is used by the get skillset API in 
      * <code>AgentAPI</code> module.
      * </summary>
-     *
-     * <seealso cref="Galdevia.POM.Agent.API.get_agent_skills"/>
+     * 
+     * <seealso cref="Galdevia.POM.Agent.API.get_skillset"/>
      */
-    [DataContractAttribute(Namespace = "Galdevia.POM.Agent.ObjectModel", Name = "POMAgentSkill")]
+    [DataContractAttribute(Namespace = "Galdevia.POM.Agent.ObjectModel", Name = "POMSkillset")]
     [XmlType(Namespace = "Galdevia.POM.Agent.ObjectModel")]
-    public class POMAgentSkill
+    public class POMSkillset
     {
-        /// <summary>Holds unique skill ID.</summary>
+        /// <summary>Holds unique skillset ID.</summary>
         [DataMember()]
-        [XmlElement(Order = 0, IsNullable = false)]
-        public String id
+        [XmlElement(Order=0, IsNullable=false)]
+        public String skillsetID
         {
-            get;
-            set;
+            get { return skillsetIDField; }
+            set { skillsetIDField = value; }
         }
+        private String skillsetIDField;
 
-        /// <summary>Holds skill name.</summary>
+        /// <summary>Holds skillset name.</summary>
         [DataMember()]
-        [XmlElement(Order = 1, IsNullable = false)]
-        public String name
+        [XmlElement(Order=1, IsNullable=false)]
+        public String skillsetName
         {
-            get;
-            set;
+            get { return skillsetNameField; }
+            set { skillsetNameField = value; }
         }
+        private String skillsetNameField;
 
-        /// <summary>Holds skill level.</summary>
+        /// <summary>Holds skillset level.</summary>
         [DataMember()]
-        [XmlElement(Order = 2, IsNullable = false)]
-        public String level
+        [XmlElement(Order=2, IsNullable=false)]
+        public String skillsetLevel
         {
-            get;
-            set;
+            get { return skillsetLevelField; }
+            set { skillsetLevelField = value; }
         }
+        private String skillsetLevelField;
+    
     }
 }

@@ -1240,15 +1240,15 @@ namespace Galdevia.POM.Agent.ObjectModel
         [System.Runtime.Serialization.DataMember()]
         public POMAttribute Title
         {
-            get => idField;
-            set => idField = value;
+            get => titleField;
+            set => titleField = value;
         }
 
         [System.Runtime.Serialization.DataMember()]
         public POMAttribute ID
         {
-            get => this.titleField;
-            set => this.titleField = value;
+            get => this.idField;
+            set => this.idField = value;
         }
 
         [System.Runtime.Serialization.DataMember()]
@@ -1436,9 +1436,9 @@ namespace Galdevia.POM.Agent.ObjectModel
                 }
 
                 sb.AppendLine("CustomList: ");
-                foreach (var customFiled in CustomFields)
+                foreach (var customField in CustomFields)
                 {
-                    sb.AppendLine("Custom: " + customFiled?.ToString());
+                    sb.AppendLine("Custom: " + customField?.ToString());
                 }
             }
             catch (System.Exception ex)

@@ -38,7 +38,7 @@ namespace POMDesktopAPI
             this.commandParameters = args;
         }
 
-        public String decode()
+        public String encode()
         {
             Message message = new Message(this.agentAPIList, MessageTypeList.C, this.agentId, this.packetID);
             if (this.commandParameters != null)

@@ -506,25 +506,25 @@ internal class AgentEventListener
             }
             else
             {
-                POMAttribute idAttrib1 = new POMAttribute();
+                POMAttribute idAttrib = new POMAttribute();
                 String[] tokens = feedbackParams[paramIndex++].Split(SocketUtil.KEY_VALUE_SEPERATOR);
-                checkAndSetAttribute(idAttrib1, tokens);
-                pomCustDetails.ID = idAttrib1;
+                checkAndSetAttribute(idAttrib, tokens);
+                pomCustDetails.ID = idAttrib;
 
-                POMAttribute titleAttrib1 = new POMAttribute();
+                POMAttribute titleAttrib = new POMAttribute();
                 tokens = feedbackParams[paramIndex++].Split(SocketUtil.KEY_VALUE_SEPERATOR);
-                checkAndSetAttribute(titleAttrib1, tokens);
-                pomCustDetails.Title = titleAttrib1;
+                checkAndSetAttribute(titleAttrib, tokens);
+                pomCustDetails.Title = titleAttrib;
 
-                POMAttribute fandNAttrib1 = new POMAttribute();
+                POMAttribute firstnameAttrib = new POMAttribute();
                 tokens = feedbackParams[paramIndex++].Split(SocketUtil.KEY_VALUE_SEPERATOR);
-                checkAndSetAttribute(fandNAttrib1, tokens);
-                pomCustDetails.Firstname = fandNAttrib1;
+                checkAndSetAttribute(firstnameAttrib, tokens);
+                pomCustDetails.Firstname = firstnameAttrib;
 
-                POMAttribute fandLAttrib1 = new POMAttribute();
+                POMAttribute lastnameAttrib = new POMAttribute();
                 tokens = feedbackParams[paramIndex++].Split(SocketUtil.KEY_VALUE_SEPERATOR);
-                checkAndSetAttribute(fandLAttrib1, tokens);
-                pomCustDetails.Lastname = fandLAttrib1;
+                checkAndSetAttribute(lastnameAttrib, tokens);
+                pomCustDetails.Lastname = lastnameAttrib;
 
                 String[] phoneTmpstr = feedbackParams[paramIndex++].Split(SocketUtil.COMPLEX_MEMBER_ITEMS_SEPERATOR
                         , StringSplitOptions.RemoveEmptyEntries);
@@ -816,23 +816,23 @@ internal class AgentEventListener
         }
         if (tokens.Length > 1)
         {
-            String tbd = tokens[1];
+            String attributeValue = tokens[1];
             if (tokens.Length > 1)
             {
                 for (int i = 2; i < tokens.Length; i++)
                 {
-                    tbd = tbd + "=" + tokens[i];
+                    attributeValue = attributeValue + "=" + tokens[i];
                 }
             }
 
-            int lindex = tbd.IndexOf(SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR);
-            if (lindex != -1)
+            int typeIndex = attributeValue.IndexOf(SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR);
+            if (typeIndex != -1)
             {
                 StringBuilder delim = new StringBuilder();
                 delim.Append(SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR);
                 delim.Append("=");
                 String exp = delim.ToString();
-                String[] tokens2 = System.Text.RegularExpressions.Regex.Split(tbd, exp);
+                String[] tokens2 = System.Text.RegularExpressions.Regex.Split(attributeValue, exp);
                 attribute.value = tokens2[0];
                 try
                 {
@@ -845,7 +845,7 @@ internal class AgentEventListener
             }
             else
             {
-                attribute.value = tbd;
+                attribute.value = attributeValue;
             }
         }
         else
@@ -893,16 +893,16 @@ internal class AgentEventListener
     
        
     //This function will use by GetOrganizationList, so the implementation will depend on the framing by PAM.
-    private POMOrganizationInfo[] GetOrganizaionInfoArray(String[] feedbackParams)
+    private POMOrganizationInfo[] GetOrganizationInfoArray(String[] feedbackParams)
     {
-        POMOrganizationInfo[] zoneInfo = new POMOrganizationInfo[1];
+        POMOrganizationInfo[] orgInfo = new POMOrganizationInfo[1];
         if (feedbackParams.Length != 0)
         {
-            zoneInfo = new POMOrganizationInfo[feedbackParams.Length];
+            orgInfo = new POMOrganizationInfo[feedbackParams.Length];
         }
         else
         {
-            zoneInfo = null;
+            orgInfo = null;
         }
 
         for (int i = 0; i < feedbackParams.Length; i++)
@@ -925,22 +925,22 @@ internal class AgentEventListener
             }
             catch (Exception e)
             {
-                Tracer.getTracer().error("AgentEventListener::GetOrganizaionInfoArray() - EXCEPTION - " + e.Message);
+                Tracer.getTracer().error("AgentEventListener::GetOrganizationInfoArray() - EXCEPTION - " + e.Message);
                 Tracer.getTracer().error(e.StackTrace);
             }
             finally
             {
-                zoneInfo[i] = tmpOrgInfo;
+                orgInfo[i] = tmpOrgInfo;
             }
         }
-        return zoneInfo;
+        return orgInfo;
     }
 
     
 
     private POMErrorInfo GetErrorInfo(String errorInfoString, String result)
     {
-        POMErrorInfo poManagedErrorInfo = new POMErrorInfo();
+        POMErrorInfo pomErrorInfo = new POMErrorInfo();
 
         String[] feedbackParams = errorInfoString.Split(SocketUtil.COMPLEX_MEMBER_ITEMS_SEPERATOR
            , Helper.NUMBER_OF_ERRORINFO_ITEMS, StringSplitOptions.None);
@@ -948,17 +948,17 @@ internal class AgentEventListener
 
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
-            Helper.SetEmptyErrorInfo(poManagedErrorInfo);
+            Helper.SetEmptyErrorInfo(pomErrorInfo);
         }
         else
         {
-            poManagedErrorInfo.errorCode = feedbackParams[paramIndex++];
-            poManagedErrorInfo.errorType = (POMErrorType)System.Enum.Parse(typeof(POMErrorType), feedbackParams[paramIndex++].ToString());
-            poManagedErrorInfo.errorString = feedbackParams[paramIndex++];
-            poManagedErrorInfo.localizedString = feedbackParams[paramIndex++];
-            poManagedErrorInfo.apiName = feedbackParams[paramIndex++];
+            pomErrorInfo.errorCode = feedbackParams[paramIndex++];
+            pomErrorInfo.errorType = (POMErrorType)System.Enum.Parse(typeof(POMErrorType), feedbackParams[paramIndex++].ToString());
+            pomErrorInfo.errorString = feedbackParams[paramIndex++];
+            pomErrorInfo.localizedString = feedbackParams[paramIndex++];
+            pomErrorInfo.apiName = feedbackParams[paramIndex++];
         }
-        return poManagedErrorInfo;
+        return pomErrorInfo;
     }
 
 
@@ -1228,7 +1228,7 @@ internal class AgentEventListener
                                 String[] tempParams = new String[feedbackParams.Length - 1];
                                 Array.Copy(feedbackParams, 1, tempParams, 0, feedbackParams.Length - 1);
                                 
-                                POMOrganizationInfo[] PomOrgInfoArr = GetOrganizaionInfoArray(tempParams);
+                                POMOrganizationInfo[] PomOrgInfoArr = GetOrganizationInfoArray(tempParams);
                                 
                                 AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, server.GetHandler(),
                                                 tmpMsg.getCommandHeader().getPacketID(), new object[] { PomOrgInfoArr });

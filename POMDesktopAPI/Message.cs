@@ -34,7 +34,7 @@ namespace POMDesktopAPI
             commandParams = paramvalue;
             for (int i = 0; i < paramvalue.Length; i++)
             {
-                commandHeader.increamentDataSegmentCount();
+                commandHeader.incrementDataSegmentCount();
                 parameterCount++;
             }
         }
@@ -65,9 +65,9 @@ namespace POMDesktopAPI
 
                 for (int i = 0; i < parameterCount; i++)
                 {
-                    string temp = commandParams[i];
-                    String paramSize = pad(temp.Length.ToString(), 4);
-                    commandPacket = commandPacket + paramSize + temp;
+                    string paramValue = commandParams[i];
+                    String paramSize = pad(paramValue.Length.ToString(), 4);
+                    commandPacket = commandPacket + paramSize + paramValue;
                 }
             }
             catch (Exception e)

@@ -52,7 +52,7 @@ namespace POMDesktopAPI
             return numberOfDataSegments;
         }
 
-        public void increamentDataSegmentCount()
+        public void incrementDataSegmentCount()
         {
             numberOfDataSegments++;
         }

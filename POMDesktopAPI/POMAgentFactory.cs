@@ -308,8 +308,8 @@ public class POMAgentFactory
 
     internal static void findNewPAMForZone(string zoneName)
     {
-        POMServer temp = POMAgentFactory.getExistingPOMServer();
-        string isSocketConnected = temp.GetPAMForZone(zoneName);
+        POMServer server = POMAgentFactory.getExistingPOMServer();
+        string isSocketConnected = server.GetPAMForZone(zoneName);
         POMAgentFactory.tracer.fine("POMAgentFactory::findNewPAMForZone() isConnected = "+isSocketConnected);
         if (string.Compare(isSocketConnected, "0") == 0)
         {

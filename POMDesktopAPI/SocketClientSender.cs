@@ -56,7 +56,7 @@ namespace POMDesktopAPI
                         Thread.Sleep(10);
                         continue;
                     }
-                    String packet = agentCommand.decode() + (char)SocketUtil.ETX;
+                    String packet = agentCommand.encode() + (char)SocketUtil.ETX;
                     Tracer.getTracer().finest("SocketClientSender::ProcessThread() - sending " + packet);
                     if (!socketClient.sendPacket(Encoding.UTF8.GetBytes(packet)))
                     {

@@ -7,7 +7,7 @@ public class PacketTests
     public void CommandPacketParsesBackIntoTheSameCommand()
     {
         AgentCommand command = new AgentCommand(AgentAPIList.AGTWrapupContact, "agent 7", 42, "101;Sale", "", "sessionID=s-1");
-        byte[] packet = System.Text.Encoding.UTF8.GetBytes(command.decode() + (char)SocketUtil.ETX);
+        byte[] packet = System.Text.Encoding.UTF8.GetBytes(command.encode() + (char)SocketUtil.ETX);
 
         Message message = SocketUtil.processPacketReceived(packet);
 

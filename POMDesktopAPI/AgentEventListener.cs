@@ -325,7 +325,7 @@ internal class AgentEventListener
                 String[] tokens = feedbackValue.Split(SocketUtil.responseItemDelimeter);
                 pomWrapupDetails.AcwMaxTime = Convert.ToInt32(tokens[0]);
                 pomWrapupDetails.AcwExtendable = Convert.ToBoolean(tokens[1]);
-                String stringPomComp = tokens[2] + ";" + tokens[3];
+                String stringPomComp = tokens[2] + SocketUtil.responseItemDelimeter + tokens[3];
                 pomWrapupDetails.DefaultCompCode = getPOMCompletionCode(stringPomComp, SUCCESS_RESULT);
             }
         }
@@ -821,7 +821,7 @@ internal class AgentEventListener
             {
                 for (int i = 2; i < tokens.Length; i++)
                 {
-                    attributeValue = attributeValue + "=" + tokens[i];
+                    attributeValue = attributeValue + SocketUtil.KEY_VALUE_SEPERATOR + tokens[i];
                 }
             }
 
@@ -830,7 +830,7 @@ internal class AgentEventListener
             {
                 StringBuilder delim = new StringBuilder();
                 delim.Append(SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR);
-                delim.Append("=");
+                delim.Append(SocketUtil.KEY_VALUE_SEPERATOR);
                 String exp = delim.ToString();
                 String[] tokens2 = System.Text.RegularExpressions.Regex.Split(attributeValue, exp);
                 attribute.value = tokens2[0];
@@ -1110,7 +1110,7 @@ internal class AgentEventListener
 
                     case MessageTypeList.R: //if response
                         //if there is no data in feedback (as that can be the case when no match is found for the request), then add empty strings.
-                        if (null == feedbackParams || (feedbackParams.Length < 2 && !tmpMsg.getResult().Equals("0", StringComparison.OrdinalIgnoreCase)))
+                        if (null == feedbackParams || (feedbackParams.Length < 2 && !tmpMsg.getResult().Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase)))
                         {
                             int lenFeedbackParams = 0;
                             if (feedbackParams != null && (feedbackParams.Length != 0))

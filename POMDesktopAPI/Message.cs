@@ -66,7 +66,7 @@ namespace POMDesktopAPI
                 for (int i = 0; i < parameterCount; i++)
                 {
                     string paramValue = commandParams[i];
-                    String paramSize = pad(paramValue.Length.ToString(), 4);
+                    String paramSize = pad(paramValue.Length.ToString(), SocketUtil.paramSizeLength);
                     commandPacket = commandPacket + paramSize + paramValue;
                 }
             }

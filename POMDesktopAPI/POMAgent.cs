@@ -1742,7 +1742,7 @@ namespace Galdevia.POM.DesktopAPI
 			for (int i = 0; i < addressList.Length; i++)
 			{
 				POMAttribute pomAttribute = addressList[i];
-				strAttribute = strAttribute + Helper.POMAttributeToString(pomAttribute) + ";";
+				strAttribute = strAttribute + Helper.POMAttributeToString(pomAttribute) + SocketUtil.responseItemDelimeter;
 			}
 
 			AgentCommand agentCommand = new AgentCommand(AgentAPIList.AGTAddToDNC, this.agentID, new string[] { strAttribute});

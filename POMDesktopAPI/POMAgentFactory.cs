@@ -392,7 +392,7 @@ public class POMAgentFactory
             System.Collections.IEnumerator agentEnumerator = currentlyManagedAgentList.GetEnumerator();
             while (agentEnumerator.MoveNext())
             {
-                agentListString = agentListString + ";" + agentEnumerator.Current;
+                agentListString = agentListString + SocketUtil.responseItemDelimeter + agentEnumerator.Current;
             }
 
             try
@@ -1117,7 +1117,7 @@ public class POMAgentFactory
                             sc = (SocketClient)pair.Value;
                             if (sc.IsConnected())
                             { 
-                                AgentCommand cmd = new AgentCommand(AgentAPIList.POMClientAlive, "-1" + pair.Key, new string[] { "" });
+                                AgentCommand cmd = new AgentCommand(AgentAPIList.POMClientAlive, INTERNAL_CMD_AGENTID + pair.Key, new string[] { "" });
                                 sc.send(cmd);
                             }
                         }
@@ -1135,7 +1135,7 @@ public class POMAgentFactory
                                 sc = (SocketClient)pair.Value;
                                 if (sc != null && sc.IsConnected())
                                 {
-                                    AgentCommand cmd = new AgentCommand(AgentAPIList.POMClientAlive, "-1", new string[] { "" });
+                                    AgentCommand cmd = new AgentCommand(AgentAPIList.POMClientAlive, INTERNAL_CMD_AGENTID, new string[] { "" });
                                     sc.send(cmd);
                                 }
                             }

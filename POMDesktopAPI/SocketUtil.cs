@@ -11,7 +11,7 @@ namespace POMDesktopAPI
         public static readonly int numberOfPacketIDLength = 10;
         public static readonly int numberOfDataSegmentsLength = 4;
         public static readonly int resultLength = 6;
-        private static readonly int paramSizeLength = 4;
+        public static readonly int paramSizeLength = 4;
 
         //end of a packet on the wire
         public static readonly byte ETX = 0x03;

@@ -128,7 +128,6 @@ internal class AgentEventListener
 
     public POMCallbackType[] getPOMCallbackTypeArray(String feedbackValue, String result)
     {
-        String vals = feedbackValue;
         POMCallbackType[] pomCallbackTypeArr;
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
@@ -136,7 +135,7 @@ internal class AgentEventListener
                 = new POMCallbackType[] {POMCallbackType.Email, POMCallbackType.Error, POMCallbackType.Fax};
             return pomCallbackTypeArr;
         }
-        String[] tokens = vals.Split(SocketUtil.responseItemDelimeter);
+        String[] tokens = feedbackValue.Split(SocketUtil.responseItemDelimeter);
         POMCallbackType[] cbTypes = null;
         if (tokens.Length == 1)
         {
@@ -162,7 +161,6 @@ internal class AgentEventListener
 
     public Galdevia.POM.Agent.ObjectModel.POMDestinationType[] getPOMDestinationTypeArray(String feedbackValue, String result)
     {
-        String vals = feedbackValue;
         POMDestinationType[] pomDestTypeArr;
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
@@ -170,7 +168,7 @@ internal class AgentEventListener
                 = new POMDestinationType[] {POMDestinationType.Email, POMDestinationType.Error, POMDestinationType.Fax};
             return pomDestTypeArr;
         }
-        String[] tokens = vals.Split(SocketUtil.responseItemDelimeter);
+        String[] tokens = feedbackValue.Split(SocketUtil.responseItemDelimeter);
         POMDestinationType[] destTypes = null;
         try
         {
@@ -217,7 +215,6 @@ internal class AgentEventListener
 
     public Galdevia.POM.Agent.ObjectModel.POMDestination[] getPOMDestinationsArray(String feedbackValue, String result)
     {
-        String vals = feedbackValue;
         int NumberOfPOMDestMembers = 6;
         POMDestination[] pomDestArr;
         POMDestination pomDest;
@@ -229,7 +226,7 @@ internal class AgentEventListener
             pomDestArr[0] = pomDest;
             return pomDestArr;
         }
-        String[] temparr = vals.Split(SocketUtil.responseItemDelimeter);
+        String[] temparr = feedbackValue.Split(SocketUtil.responseItemDelimeter);
         //the result is a string of the format
         //_dest1_{POMDestStringFormat};dest2_{POMDestStringFormat};...dest_8_{POMDestStringFormat};
         POMDestination[] pomDestinations = new POMDestination[temparr.Length / NumberOfPOMDestMembers];
@@ -251,7 +248,6 @@ internal class AgentEventListener
 
     public POMCallbackDest[] getPOMCallbackDestsArray(String feedbackValue, String result)
     {
-        String stringPomCbs = feedbackValue;
         int NumberOfPOMCBDestMembers = 7;
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
@@ -263,7 +259,7 @@ internal class AgentEventListener
         }
         try
         {
-            String[] temparr = stringPomCbs.Split(SocketUtil.responseItemDelimeter);
+            String[] temparr = feedbackValue.Split(SocketUtil.responseItemDelimeter);
             //the result is a string of the format
             //_cb1_{POMCallbackStringFormat};cb2_{POMCbStringFormat};...cb_8_{POMCbStringFormat};
             POMCallbackDest[] pomCbDests = new POMCallbackDest[temparr.Length / NumberOfPOMCBDestMembers];
@@ -366,7 +362,6 @@ internal class AgentEventListener
 
     public static POMKeyValuePair[] getPOMKeyValuePairArray(String feedbackValue, String result)
     {
-        String vals = feedbackValue;
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
             POMKeyValuePair[] pomKvpArr = new POMKeyValuePair[1];
@@ -375,7 +370,7 @@ internal class AgentEventListener
             pomKvpArr[0] = pomKvp;
             return pomKvpArr;
         }
-        String[] tmparr = vals.Split(SocketUtil.responseItemDelimeter);
+        String[] tmparr = feedbackValue.Split(SocketUtil.responseItemDelimeter);
         POMKeyValuePair[] pomKeyVals = new POMKeyValuePair[tmparr.Length];
         for (int x = 0; x < tmparr.Length; x++)
         {
@@ -390,7 +385,6 @@ internal class AgentEventListener
 
     public static POMContactNumber[] getPOMContactNumberArray(String feedbackValue, String result)
     {
-        String vals = feedbackValue;
         int NumberOfPOMContactNumerMembers = 6;
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
@@ -400,7 +394,7 @@ internal class AgentEventListener
             pomContactNumArr[0] = pomContactNum;
             return pomContactNumArr;
         }
-        String[] tokens = vals.Split(SocketUtil.responseItemDelimeter);
+        String[] tokens = feedbackValue.Split(SocketUtil.responseItemDelimeter);
         POMContactNumber[] pomContactNums = new POMContactNumber[tokens.Length / NumberOfPOMContactNumerMembers];
         int m = 0;
 
@@ -426,7 +420,6 @@ internal class AgentEventListener
     
     public POMCompletionCode[] getCompletionCodesArray(String feedbackValue, String result)
     {
-        String vals = feedbackValue;
         int NumberOfPOMCompletionCodeMembers = 2;
         POMCompletionCode[] pomCompCodeArr;
         POMCompletionCode pomCompCode;
@@ -438,7 +431,7 @@ internal class AgentEventListener
             pomCompCodeArr[0] = pomCompCode;
             return pomCompCodeArr;
         }
-        String[] temparr = vals.Split(SocketUtil.responseItemDelimeter);
+        String[] temparr = feedbackValue.Split(SocketUtil.responseItemDelimeter);
         POMCompletionCode[] pomCompCodes = new POMCompletionCode[temparr.Length / NumberOfPOMCompletionCodeMembers];
         int n = 0;
         int k = 0;
@@ -778,7 +771,7 @@ internal class AgentEventListener
     {
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
-            return long.Parse("0");
+            return 0;
         }
         return long.Parse(feedbackValue);
     }
@@ -817,21 +810,15 @@ internal class AgentEventListener
         if (tokens.Length > 1)
         {
             String attributeValue = tokens[1];
-            if (tokens.Length > 1)
+            for (int i = 2; i < tokens.Length; i++)
             {
-                for (int i = 2; i < tokens.Length; i++)
-                {
-                    attributeValue = attributeValue + SocketUtil.KEY_VALUE_SEPERATOR + tokens[i];
-                }
+                attributeValue = attributeValue + SocketUtil.KEY_VALUE_SEPERATOR + tokens[i];
             }
 
             int typeIndex = attributeValue.IndexOf(SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR);
             if (typeIndex != -1)
             {
-                StringBuilder delim = new StringBuilder();
-                delim.Append(SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR);
-                delim.Append(SocketUtil.KEY_VALUE_SEPERATOR);
-                String exp = delim.ToString();
+                String exp = SocketUtil.KEYVALUE_ATTRIBUTE_SEPERATOR + SocketUtil.KEY_VALUE_SEPERATOR;
                 String[] tokens2 = System.Text.RegularExpressions.Regex.Split(attributeValue, exp);
                 attribute.value = tokens2[0];
                 try
@@ -915,12 +902,7 @@ internal class AgentEventListener
                 tmpOrgInfo.organizationId = int.Parse(p[1]);
                 if (p.Length > 2)
                 {
-                    String[] zoneArray = p[2].Split(SocketUtil.responseIntraItemDelimeter);
-                    String[] tmpZoneNames = new String[zoneArray.Length];
-                    for (int j = 0; j < zoneArray.Length; j++)
-                        tmpZoneNames[j] = zoneArray[j];
-
-					tmpOrgInfo.pomZoneName = tmpZoneNames;
+					tmpOrgInfo.pomZoneName = p[2].Split(SocketUtil.responseIntraItemDelimeter);
                 }
             }
             catch (Exception e)
@@ -953,7 +935,7 @@ internal class AgentEventListener
         else
         {
             pomErrorInfo.errorCode = feedbackParams[paramIndex++];
-            pomErrorInfo.errorType = (POMErrorType)System.Enum.Parse(typeof(POMErrorType), feedbackParams[paramIndex++].ToString());
+            pomErrorInfo.errorType = (POMErrorType)System.Enum.Parse(typeof(POMErrorType), feedbackParams[paramIndex++]);
             pomErrorInfo.errorString = feedbackParams[paramIndex++];
             pomErrorInfo.localizedString = feedbackParams[paramIndex++];
             pomErrorInfo.apiName = feedbackParams[paramIndex++];

@@ -61,7 +61,6 @@ namespace POMDesktopAPI
             }
             try
             {
-                bool flag = true;
                 try
                 {
                     if ((afe.methodinfo.Name).Equals(AgentAPIList.GetAgentStatus.ToString(), StringComparison.OrdinalIgnoreCase))
@@ -72,12 +71,12 @@ namespace POMDesktopAPI
                     {
                         if (((int)afe.args.GetValue(afe.args.Length - 1)) == Convert.ToInt32(SDKReturnCodes.POM_NOT_AVAILABLE))
                         {
-                            tracer.finest("AgentFeedbackExecutor::ProcessThread() - Ignoring " + (String)afe.methodinfo.Name + " with packetID : " + afe.packetID + " because last argument is " + ((int)afe.args.GetValue(afe.args.Length - 1)) + " (Ignore PacketACK)");
+                            tracer.finest("AgentFeedbackExecutor::ProcessThread() - Ignoring " + afe.methodinfo.Name + " with packetID : " + afe.packetID + " because last argument is " + ((int)afe.args.GetValue(afe.args.Length - 1)) + " (Ignore PacketACK)");
                         }
                     }
                     else if (afe.methodinfo.Name.CompareTo("POMNotAvailable") == 0)
                     {
-                        tracer.finest("AgentFeedbackExecutor::ProcessThread() - Ignoring " + (String)afe.methodinfo.Name + " with packetID : " + afe.packetID + " (Ignore PacketACK)");
+                        tracer.finest("AgentFeedbackExecutor::ProcessThread() - Ignoring " + afe.methodinfo.Name + " with packetID : " + afe.packetID + " (Ignore PacketACK)");
                     } 
                     
                 }
@@ -98,7 +97,6 @@ namespace POMDesktopAPI
                         tracer.error("AgentFeedbackExecutor::run() Exception while getting Inner Exception : " + ex.Message);
                     }
                     tracer.error("AgentFeedbackExecutor::run() Caught exception while sending PacketACK in " + afe.methodinfo.Name + " Data - " + e.Data);
-                    flag = false;
                 }
                 
                 try

@@ -90,9 +90,7 @@ namespace POMDesktopAPI
 
         public String pad(String str, int expectedSize)
         {
-            String strTemp = str;
-            strTemp = strTemp.PadRight(expectedSize);
-            return strTemp;
+            return str.PadRight(expectedSize);
         }
 
 

@@ -59,9 +59,7 @@ namespace POMDesktopAPI
 
         public String pad(String str, int expectedSize)
         {
-            String strTemp = str;
-            strTemp = strTemp.PadRight(expectedSize);
-            return strTemp;
+            return str.PadRight(expectedSize);
         }
 
         public void setAgentId(String agentId)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Reflection;
 using System.Collections;
-using log4net;
 using POMDesktopAPI;
 
 public class POMAgentFactory
@@ -64,7 +63,6 @@ public class POMAgentFactory
         {
             var configFile = new System.IO.FileInfo("log4net.xml");
             log4net.Config.XmlConfigurator.ConfigureAndWatch(configFile);
-            ILog logger = log4net.LogManager.GetLogger("DotNetPOMAPIDLL");
 
             zoneSocketMap = new Dictionary<string, SocketClient>();
             agentMap = new Dictionary<string, POMAgentHandlerInterface>();
@@ -134,7 +132,6 @@ public class POMAgentFactory
 
             var configFile = new System.IO.FileInfo("log4net.xml");
             log4net.Config.XmlConfigurator.ConfigureAndWatch(configFile);
-            ILog logger = log4net.LogManager.GetLogger("DotNetPOMAPIDLL");
 
             POMAgentFactory.tracer.fine("POMAgentFactory::init() verifyTrustedCertificates - " + verifyTrustedCertificates.ToString());
 
@@ -210,7 +207,7 @@ public class POMAgentFactory
                 {
                     if (pair.Value != null)
                     {
-                        socketClient = (SocketClient)pair.Value;
+                        socketClient = pair.Value;
                         if (socketClient != null)
                         {
                             socketClient.StopSocketClient();
@@ -234,7 +231,7 @@ public class POMAgentFactory
                 {
                     if (pair.Key != null && pair.Value != null)
                     {
-                        socketClient = (SocketClient)pair.Value;
+                        socketClient = pair.Value;
                         if (socketClient != null)
                         {
                             socketClient.StopSocketClient();
@@ -913,7 +910,7 @@ public class POMAgentFactory
         {
             if (agentMap.ContainsKey(agentID))
             {
-                return (POMAgentHandlerInterface)agentMap[agentID];
+                return agentMap[agentID];
             }
             else
             {
@@ -1069,8 +1066,7 @@ public class POMAgentFactory
             if (mgmtQueue.Count == 0)
             {
                 POMAgentFactory.tracer.finest("POMAgentFactory::addToMgmtQueue() - Adding search ...");
-                string data = "search";
-                mgmtQueue.AgentEnqueue(data);
+                mgmtQueue.AgentEnqueue("search");
             }
             else
             {
@@ -1086,8 +1082,7 @@ public class POMAgentFactory
             if (mgmtQueue.Count < 2)
             {
                 POMAgentFactory.tracer.finest("POMAgentFactory::stopMgmtQueue() - Adding stop ...");
-                string data = "stop";
-                mgmtQueue.AgentEnqueue(data);
+                mgmtQueue.AgentEnqueue("stop");
                 POMAgentFactory.tracer.finest("POMAgentFactory::stopMgmtQueue() - Done adding ...");
             }
             else
@@ -1114,7 +1109,7 @@ public class POMAgentFactory
                     {
                         if(pair.Key != null && pair.Value != null)
                         {
-                            sc = (SocketClient)pair.Value;
+                            sc = pair.Value;
                             if (sc.IsConnected())
                             { 
                                 AgentCommand cmd = new AgentCommand(AgentAPIList.POMClientAlive, INTERNAL_CMD_AGENTID + pair.Key, new string[] { "" });
@@ -1132,7 +1127,7 @@ public class POMAgentFactory
                         {
                             if(pair.Value != null)
                             {
-                                sc = (SocketClient)pair.Value;
+                                sc = pair.Value;
                                 if (sc != null && sc.IsConnected())
                                 {
                                     AgentCommand cmd = new AgentCommand(AgentAPIList.POMClientAlive, INTERNAL_CMD_AGENTID, new string[] { "" });

@@ -62,14 +62,11 @@ namespace POMDesktopAPI
 			this.exitIfCannotConnect = exitIfCannotConnect;
 			packetProcessor = new IncomingPacketProcessor(this);
 			packetProcessor.RunThread();
-			socketClient = this;
 			pamAddress = new PAMSocketInfo();
 			pamAddress.ipAddress = host;
 			pamAddress.port = port;
 			this.zoneName = zoneName;
 		}
-
-		private SocketClient socketClient;
 
 		public void RunThread()
 		{
@@ -167,8 +164,7 @@ namespace POMDesktopAPI
 				{
                     if (ipAddressNull)
                     {
-                        Exception e = new Exception("PAM for the zone is not yet UP. Retry again after some time.");
-                        throw e;
+                        throw new Exception("PAM for the zone is not yet UP. Retry again after some time.");
                     }
 
                     RemoteCertificateValidationCallback value = null;						
@@ -188,7 +184,6 @@ namespace POMDesktopAPI
                     }
 
                     //Setting certificate - needed only for setting value = CheckForTrustedCertificates
-                    value = null;
                     value = new RemoteCertificateValidationCallback(CheckForTrustedCertificates);
                     secTcpClient = new SecureTcpClient(OnClientConnectionAvailable, value);
 
@@ -223,7 +218,7 @@ namespace POMDesktopAPI
 					Tracer.getTracer().finest("Connection Retrying attempt : " + (retryAttempt = retryAttempt + 1));
 					if (returnCode == true)
 					{
-						POMAgentFactory.sendPOMNotAvailableNotificationToPOMProxy(socketClient);
+						POMAgentFactory.sendPOMNotAvailableNotificationToPOMProxy(this);
 						returnCode = false;
 					}
 
@@ -387,8 +382,7 @@ namespace POMDesktopAPI
 					System.Collections.IEnumerator enumerator = outstandingAgentCmds.GetEnumerator();
 					while (enumerator.MoveNext())
 					{
-						AgentCommand agentCommand = null;
-                        agentCommand = (AgentCommand)enumerator.Current;
+						AgentCommand agentCommand = (AgentCommand)enumerator.Current;
 						Tracer.getTracer().finest("SocketClient::sendErrorForAllIncomingCmds() for command " + agentCommand.getAgentAPIList().ToString());
 						Message msg = new Message(agentCommand.getAgentAPIList(), MessageTypeList.C, agentCommand.getAgentId(), agentCommand.packetID);
 						msg.setParameterCount(0);
@@ -442,7 +436,7 @@ namespace POMDesktopAPI
 
 		public void ProcessThread()
 		{
-            clientSender = new SocketClientSender(socketClient);
+            clientSender = new SocketClientSender(this);
             clientSender.RunThread();
 
 			// single byte read from the stream
@@ -529,12 +523,10 @@ namespace POMDesktopAPI
                         byte[] newBuf = new byte[pos + 512];
                         //copy the original queue buffer
                         Array.Copy(this.buffer, 0, newBuf, 0, pos);
-                        buffer = null;
                         //new queue buffer doubles the orginial queue buffer
                         buffer = new byte[pos * 2];
                         //Copy the new queue buffer to the bigger original queue buffer
                         Array.Copy(newBuf, 0, buffer, 0, pos);
-                        newBuf = null;
                         //Reset buffer size
                         bufSize = pos + 512;
 
@@ -546,7 +538,6 @@ namespace POMDesktopAPI
 					{
 						byte[] newBuf = new byte[pos];
 						Array.Copy(this.buffer, 0, newBuf, 0, pos);
-						buffer = null;
 						buffer = new byte[BUFFER_SIZE];
 						pos = 0;
 						bufSize = BUFFER_SIZE;

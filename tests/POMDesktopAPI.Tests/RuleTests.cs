@@ -5,7 +5,7 @@ using Galdevia.POM.DesktopAPI;
 using POMDesktopAPI;
 using Xunit;
 
-/// <summary> The rules, branches and error paths that the jobs rest on. </summary>
+/// <summary> The rules, branches and error paths that those uses rest on. </summary>
 [Collection("PAM")]
 public class RuleTests
 {

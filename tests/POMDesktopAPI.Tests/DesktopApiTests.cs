@@ -9,19 +9,19 @@ using Galdevia.POM.DesktopAPI;
 using POMDesktopAPI;
 using Xunit;
 
-/// <summary> One test a job of the SDK, through its public calls, against the stand-in PAM. </summary>
+/// <summary> One test for each use a desktop makes of the SDK, through its public calls, against the stand-in PAM. </summary>
 [Collection("PAM")]
-public class JobTests
+public class DesktopApiTests
 {
     private readonly PamFixture pam;
 
-    public JobTests(PamFixture pam)
+    public DesktopApiTests(PamFixture pam)
     {
         this.pam = pam;
     }
 
     [Fact]
-    public void Job01_InitConnectsAndTheAgentSDKConnectedAnswerFillsTheZoneMap()
+    public void InitConnectsAndTheAgentSDKConnectedAnswerFillsTheZoneMap()
     {
         pam.EnsureInit();
         POMAgentFactory.deinit();
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_ASecondGetPOMAgentReplacesTheFirstAndRemovePOMAgentRemovesIt()
+    public void ASecondGetPOMAgentReplacesTheFirstAndRemovePOMAgentRemovesIt()
     {
         pam.EnsureInit();
         Recorder first = new Recorder();
@@ -53,7 +53,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_EachLogonOverloadAndLogoffAreAnswered()
+    public void EachLogonOverloadAndLogoffAreAnswered()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1003", handler);
@@ -73,7 +73,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_StateChangesAreAnsweredAndNotified()
+    public void StateChangesAreAnsweredAndNotified()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1004", handler);
@@ -89,7 +89,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_TheDeliveredCallIsHandled()
+    public void TheDeliveredCallIsHandled()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1005", handler);
@@ -141,7 +141,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_PreviewAndManualDialling()
+    public void PreviewAndManualDialling()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1006", handler);
@@ -163,7 +163,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_ConsultTransferAndConference()
+    public void ConsultTransferAndConference()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1007", handler);
@@ -219,7 +219,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_ScheduleACallback()
+    public void ScheduleACallback()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1008", handler);
@@ -245,7 +245,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_CustomerDetailsAndContactAttributes()
+    public void CustomerDetailsAndContactAttributes()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1009", handler);
@@ -288,7 +288,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_NailupAndBlending()
+    public void NailupAndBlending()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1010", handler);
@@ -311,7 +311,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_AgentNotesAreAddedAndRefreshed()
+    public void AgentNotesAreAddedAndRefreshed()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1011", handler);
@@ -325,7 +325,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_DoNotCallList()
+    public void DoNotCallList()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1012", handler);
@@ -339,7 +339,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_ReferenceLookups()
+    public void ReferenceLookups()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1013", handler);
@@ -361,7 +361,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_AgentAdministration()
+    public void AgentAdministration()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1014", handler);
@@ -399,7 +399,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_POMServerQueriesReachTheServerHandler()
+    public void POMServerQueriesReachTheServerHandler()
     {
         pam.EnsureInit();
         POMAgentFactory.getExistingPOMServer(); //the SDK makes its server itself when a PAM fails
@@ -416,7 +416,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_AnAgentSurvivesAPamFailure()
+    public void AnAgentSurvivesAPamFailure()
     {
         Recorder handler = new Recorder();
         POMAgent agent = pam.LoggedOn("1016", handler);

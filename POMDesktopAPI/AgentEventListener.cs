@@ -366,7 +366,7 @@ internal class AgentEventListener
         {
             POMKeyValuePair[] pomKvpArr = new POMKeyValuePair[1];
             POMKeyValuePair pomKvp = new POMKeyValuePair();
-            Helper.SetEmptyPOMDKeyValuePair(pomKvp);
+            Helper.SetEmptyPOMKeyValuePair(pomKvp);
             pomKvpArr[0] = pomKvp;
             return pomKvpArr;
         }

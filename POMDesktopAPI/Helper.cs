@@ -137,7 +137,7 @@ namespace POMDesktopAPI
             SetEmptyPOMCompletionCode(wrapupDetails.DefaultCompCode);
         }
 
-        public static void SetEmptyPOMDKeyValuePair(POMKeyValuePair pomKeyValuePair)
+        public static void SetEmptyPOMKeyValuePair(POMKeyValuePair pomKeyValuePair)
         {
             pomKeyValuePair.key = "";
             pomKeyValuePair.value = "";

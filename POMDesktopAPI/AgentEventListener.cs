@@ -1124,8 +1124,8 @@ internal class AgentEventListener
 
                         if (APIType == AgentAPIList.AGTGetConsultDestsForType)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             POMDestination[] pomDestnations;
                             if (!tmpMsg.getResult().Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase) && feedbackParams.Length == 1)
                             {
@@ -1146,8 +1146,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AgentSDKConnected)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
 
                             /* Framing of the below given feedback parameter values have be done in OnZonesConnected() method in PAM-PackageAPI.cs file
 					             * resParams[0] - result
@@ -1166,8 +1166,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.GetPAMForZone)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
 
                             String[] tempParams = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, tempParams, 0, feedbackParams.Length - 1);
@@ -1184,8 +1184,8 @@ internal class AgentEventListener
                             POMServer server = POMAgentFactory.pomServer;
                             if (server != null)
                             {
-                                Type T1 = server.GetHandler().GetType();
-                                m = T1.GetMethod(ApiName);
+                                Type handlerType = server.GetHandler().GetType();
+                                m = handlerType.GetMethod(ApiName);
                                 String[] tempParams = new String[feedbackParams.Length - 1];
                                 Array.Copy(feedbackParams, 1, tempParams, 0, feedbackParams.Length - 1);
 
@@ -1205,8 +1205,8 @@ internal class AgentEventListener
                             POMServer server = POMAgentFactory.pomServer;
                             if (server != null)
                             {
-                                Type T1 = server.GetHandler().GetType();
-                                m = T1.GetMethod(ApiName);
+                                Type handlerType = server.GetHandler().GetType();
+                                m = handlerType.GetMethod(ApiName);
                                 String[] tempParams = new String[feedbackParams.Length - 1];
                                 Array.Copy(feedbackParams, 1, tempParams, 0, feedbackParams.Length - 1);
                                 
@@ -1224,8 +1224,8 @@ internal class AgentEventListener
                         
                         else if (APIType == AgentAPIList.AGTStateChange)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             POMAgentState stateChangeResult = POMAgentState.Ready;
                             if (tmpMsg.getResult().Equals(SUCCESS_RESULT))
                             {
@@ -1242,8 +1242,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetConsultTypes)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMDestinationTypeArray(feedbackParams[1], tmpMsg.getResult()),
                                     getBooleanValueFromFeedback(feedbackParams[2], tmpMsg.getResult()),
@@ -1252,8 +1252,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetCompCodes)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             POMCompletionCode[] resultedCompCodes;
                             if (!tmpMsg.getResult().Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase) && feedbackParams.Length == 1)
                             {
@@ -1271,8 +1271,8 @@ internal class AgentEventListener
                         else if (APIType == AgentAPIList.AGTReleaseLine
                                 || APIType == AgentAPIList.AGTPreviewCancel)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMWrapupDetails(feedbackParams[1], tmpMsg.getResult()),
                                     getSessionID( feedbackParams[0] ), Convert.ToInt32(tmpMsg.getResult()) });
@@ -1280,8 +1280,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTLostNailing)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMWrapupDetails(feedbackParams[1], tmpMsg.getResult()),
                                     getSessionID( feedbackParams[0] ), Convert.ToInt32(tmpMsg.getResult()) });
@@ -1289,8 +1289,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTCompleteTransfer)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getBooleanValueFromFeedback(feedbackParams[1], tmpMsg.getResult()),
                                     getPOMWrapupDetails(feedbackParams[2], tmpMsg.getResult()),
@@ -1299,8 +1299,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTEndConf)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getSessionID( feedbackParams[0] ),
                                     Convert.ToInt32(tmpMsg.getResult()) });
@@ -1309,8 +1309,8 @@ internal class AgentEventListener
                         else if (APIType == AgentAPIList.AGTConfChangeOwnership ||
                                 APIType == AgentAPIList.AGTCreateCallback)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getSessionID( feedbackParams[0] ),
                                     Convert.ToInt32(tmpMsg.getResult()) });
@@ -1330,8 +1330,8 @@ internal class AgentEventListener
                                 APIType == AgentAPIList.AGTWrapupContact ||
                                 APIType == AgentAPIList.AGTManualCallConnect)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getSessionID( feedbackParams[0] ), 
                                     Convert.ToInt32(tmpMsg.getResult()) });
@@ -1339,16 +1339,16 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.CC_UnknownCommand)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { Convert.ToInt32(tmpMsg.getResult()) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTExtendWrapup)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMWrapupDetails(feedbackParams[1], tmpMsg.getResult()),
                                     getSessionID( feedbackParams[0] ), Convert.ToInt32(tmpMsg.getResult()) });
@@ -1356,8 +1356,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetCallbackTypes)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMCallbackTypeArray(feedbackParams[1], tmpMsg.getResult()),
                                     feedbackParams[2],
@@ -1366,8 +1366,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetCallbackDestsForType)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMCallbackTypeArray(feedbackParams[1], tmpMsg.getResult())[0],
                                     getPOMCallbackDestsArray(feedbackParams[2], tmpMsg.getResult()),
@@ -1376,8 +1376,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetErrorString)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { feedbackParams[1], feedbackParams[2],
                                     Convert.ToInt32(tmpMsg.getResult()) });
@@ -1385,8 +1385,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetErrorInfo)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { GetErrorInfo(feedbackParams[1],tmpMsg.getResult()), Convert.ToInt32(tmpMsg.getResult()) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
@@ -1394,8 +1394,8 @@ internal class AgentEventListener
                         else if (APIType == AgentAPIList.AGTGetCustomerDetails)
                         {
 
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1405,8 +1405,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetContactAttributes)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1416,8 +1416,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTRefreshAgentNotes)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1427,8 +1427,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetTimezones)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1438,8 +1438,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetZoneList)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1448,8 +1448,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTIsInDNC)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getBooleanValueFromFeedback(feedbackParams[1], tmpMsg.getResult()),
                                     Convert.ToInt32(tmpMsg.getResult()) });
@@ -1457,8 +1457,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTGetWorkRequestId)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             POMContextStoreData storeData = new POMContextStoreData();
                             if (!tmpMsg.getResult().Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
                             {
@@ -1490,8 +1490,8 @@ internal class AgentEventListener
                         }
                         else
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { Convert.ToInt32(tmpMsg.getResult()) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
@@ -1509,8 +1509,8 @@ internal class AgentEventListener
 
                         if (APIType == AgentAPIList.AGTCallNotify)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1522,8 +1522,8 @@ internal class AgentEventListener
                                 || APIType == AgentAPIList.AGTConferenceNotify
                                 || APIType == AgentAPIList.AGTConferenceOwnershipChanged)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1533,8 +1533,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTConsultNotify)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
@@ -1545,8 +1545,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTCustomerDetailsChanged)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             String[] feedbackParamsArr = new String[feedbackParams.Length - 1];
                             Array.Copy(feedbackParams, 1, feedbackParamsArr, 0, feedbackParams.Length - 1);
                             POMAttribute tmpAttrib = new POMAttribute();
@@ -1557,8 +1557,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTConsultDialFailed)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMDialFailReasonFromFeedback(feedbackParams[1], SUCCESS_RESULT),
                                     getSessionID( feedbackParams[0] ) });
@@ -1566,8 +1566,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTDialFailed)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMWrapupDetails(feedbackParams[1], SUCCESS_RESULT),
                                     getPOMDialFailReasonFromFeedback(feedbackParams[2], SUCCESS_RESULT),
@@ -1576,8 +1576,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTAutoReleaseLine)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMWrapupDetails(feedbackParams[1], SUCCESS_RESULT),
                                     getSessionID( feedbackParams[0] ) });
@@ -1585,40 +1585,40 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTCapabilitiesChanged)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMCapabilities(feedbackParams[1], SUCCESS_RESULT) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTStateChangedNotify)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMAgentStateFromFeedback(feedbackParams[1], SUCCESS_RESULT) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTCallStateChangedNotify)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMCallStateFromFeedback(feedbackParams[1], SUCCESS_RESULT) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTNailupChange)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { (POMNailupStatus)Enum.Parse(typeof(POMNailupStatus), feedbackParams[1]) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTConsultPending)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { feedbackParams[1], feedbackParams[2], feedbackParams[3],
                                     getSessionID( feedbackParams[0] ) });
@@ -1627,16 +1627,16 @@ internal class AgentEventListener
                         else if (APIType == AgentAPIList.AGTPreviewCallbackPending
                                 || APIType == AgentAPIList.AGTConsultCancelled)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { feedbackParams[1], getSessionID( feedbackParams[0] ) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.GetAgentStatus)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { tmpMsg.getCommandHeader().getAgentId() });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
@@ -1660,32 +1660,32 @@ internal class AgentEventListener
                                 || (APIType == AgentAPIList.AGTPreviewCallbackCancelled)
                                 || (APIType == AgentAPIList.AGTInvalidCommandName))
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getSessionID( feedbackParams[0] ) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTZoneDown)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { feedbackParams[1], int.Parse(feedbackParams[2])});
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTJobAttached)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { feedbackParams[1]});
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else if (APIType == AgentAPIList.AGTConsultDialFailedErrorInfo)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { GetErrorInfo(feedbackParams[1],SUCCESS_RESULT),
                                     getSessionID( feedbackParams[0] ) });
@@ -1693,8 +1693,8 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTDialFailedErrorInfo)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMWrapupDetails(feedbackParams[1], SUCCESS_RESULT), 
                                 GetErrorInfo(feedbackParams[2],SUCCESS_RESULT), 
@@ -1703,16 +1703,16 @@ internal class AgentEventListener
                         }
                         else if (APIType == AgentAPIList.AGTSessionIDChange)
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { feedbackParams[1], feedbackParams[2] });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }
                         else
                         {
-                            Type T1 = handler.GetType();
-                            m = T1.GetMethod(ApiName);
+                            Type handlerType = handler.GetType();
+                            m = handlerType.GetMethod(ApiName);
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                     tmpMsg.getCommandHeader().getPacketID(), new object[] { });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);

@@ -385,7 +385,7 @@ internal class AgentEventListener
 
     public static POMContactNumber[] getPOMContactNumberArray(String feedbackValue, String result)
     {
-        int NumberOfPOMContactNumerMembers = 6;
+        int NumberOfPOMContactNumberMembers = 6;
         if (!result.Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase))
         {
             POMContactNumber[] pomContactNumArr = new POMContactNumber[1];
@@ -395,7 +395,7 @@ internal class AgentEventListener
             return pomContactNumArr;
         }
         String[] tokens = feedbackValue.Split(SocketUtil.responseItemDelimeter);
-        POMContactNumber[] pomContactNums = new POMContactNumber[tokens.Length / NumberOfPOMContactNumerMembers];
+        POMContactNumber[] pomContactNums = new POMContactNumber[tokens.Length / NumberOfPOMContactNumberMembers];
         int m = 0;
 
         int len = tokens.Length;
@@ -1126,21 +1126,21 @@ internal class AgentEventListener
                         {
                             Type handlerType = handler.GetType();
                             m = handlerType.GetMethod(ApiName);
-                            POMDestination[] pomDestnations;
+                            POMDestination[] pomDestinations;
                             if (!tmpMsg.getResult().Equals(SUCCESS_RESULT, StringComparison.OrdinalIgnoreCase) && feedbackParams.Length == 1)
                             {
-                                pomDestnations = getEmptyPOMDestinationsArray();
+                                pomDestinations = getEmptyPOMDestinationsArray();
                             }
                             else
                             {
                                 Tracer.getTracer().finest("AgentEventListener::processSocketFeedback - feedbackParams queuesize " + feedbackParams.Length
                                     + " feedbackParams.item [" + feedbackParams[0] + "]");
-                                pomDestnations = getPOMDestinationsArray(feedbackParams[2], tmpMsg.getResult());
+                                pomDestinations = getPOMDestinationsArray(feedbackParams[2], tmpMsg.getResult());
                             }
 
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                  tmpMsg.getCommandHeader().getPacketID(), new object[] { getPOMDestinationTypeArray(feedbackParams[1], tmpMsg.getResult())[0],
-                                pomDestnations,
+                                pomDestinations,
                                 getSessionID( feedbackParams[0] ), Convert.ToInt32(tmpMsg.getResult()) });
                             executeAgentTasksInSequence(agentId, agentFeedbackExecutor);
                         }

@@ -456,8 +456,8 @@ public class POMAgentFactory
                             {
                                 Message message = new Message(AgentAPIList.POMAvailable, MessageTypeList.N, agent.getAgentID());
                                 message.setParameterCount(0);
-                                string[] commndParams = new string[AgentEventListener.MAX_FEEDBACK_VALUES];
-                                message.setCommandParams(commndParams);
+                                string[] commandParams = new string[AgentEventListener.MAX_FEEDBACK_VALUES];
+                                message.setCommandParams(commandParams);
 
                                 MessageHeader mHeader = new MessageHeader(AgentAPIList.POMAvailable, MessageTypeList.N, agent.getAgentID(), packID);
                                 message.setCommandHeader(mHeader);

@@ -139,7 +139,6 @@ namespace POMDesktopAPI
 				//First check whether the PAM IP is ok or not.
 				try
 				{
-					String ipAddress = host;
                     if (String.Compare(host, "null") == 0)
                     {
                         tracer.finest("SocketClient::connectToServer() ipAddress is null string. Skipping connection attempt.");
@@ -148,7 +147,7 @@ namespace POMDesktopAPI
                     else
                     {
                         ipAddressNull = false;
-                        if (ipAddress == null)
+                        if (host == null)
                         {
                             tracer.finest("SocketClient::connectToServer() could not connect to PAM because IP is NULL.");
                         }
@@ -188,8 +187,8 @@ namespace POMDesktopAPI
                     secTcpClient = new SecureTcpClient(OnClientConnectionAvailable, value);
 
                     //Connecting to SSL based stream.
-                    System.Net.IPHostEntry e1 = Dns.GetHostByName(host);
-                    IPAddress hostIP = (e1.AddressList)[0];
+                    System.Net.IPHostEntry hostEntry = Dns.GetHostByName(host);
+                    IPAddress hostIP = hostEntry.AddressList[0];
                     IPEndPoint ep = new IPEndPoint(hostIP, port);
                     secTcpClient.StartConnecting(host, ep);
 

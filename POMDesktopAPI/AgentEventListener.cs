@@ -340,7 +340,7 @@ internal class AgentEventListener
         {
             POMKeyValuePair[] pomKvpArr = new POMKeyValuePair[1];
             POMKeyValuePair pomKvp = new POMKeyValuePair();
-            Helper.POMKeyValuePairToString(pomKvp);
+            Helper.SetEmptyPOMKeyValuePair(pomKvp);
             pomKvpArr[0] = pomKvp;
             return pomKvpArr;
         }
@@ -1067,7 +1067,7 @@ internal class AgentEventListener
                 String ApiName = APIType.ToString();
                 String[] feedbackParams = tmpMsg.getCommandParams();
 
-                DateTime timeNow = DateTime.Today;
+                DateTime timeNow = DateTime.Now;
                 Tracer.getTracer().finest("AgentEventListener::processSocketFeedback() " + timeNow.ToString() + "RECEIVED FROM PAM: " + APIType.ToString() 
                     + " WITH ID:" + tmpMsg.getCommandHeader().getPacketID());
                 POMAgentHandlerInterface handler = POMAgentFactory.getAgentHandler(agentId);
@@ -1234,7 +1234,7 @@ internal class AgentEventListener
                             else
                             {
 
-                                getPOMAgentStateFromFeedback(null, tmpMsg.getResult());
+                                stateChangeResult = getPOMAgentStateFromFeedback(null, tmpMsg.getResult());
                             }
                             AgentFeedbackExecutor agentFeedbackExecutor = new AgentFeedbackExecutor(agentId, m, handler,
                                 tmpMsg.getCommandHeader().getPacketID(), new object[] { stateChangeResult, Convert.ToInt32(tmpMsg.getResult()) });

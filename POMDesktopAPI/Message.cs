@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace POMDesktopAPI
 {
@@ -31,7 +32,7 @@ namespace POMDesktopAPI
 
         public void addParameter(String[] paramvalue)
         {
-            commandParams = paramvalue;
+            commandParams = (commandParams ?? new String[0]).Concat(paramvalue).ToArray();
             for (int i = 0; i < paramvalue.Length; i++)
             {
                 commandHeader.incrementDataSegmentCount();
@@ -73,6 +74,7 @@ namespace POMDesktopAPI
             catch (Exception e)
             {
                 Tracer.getTracer().error("Exception : " + e.Message);
+                throw;
             }
             return commandPacket;
         }

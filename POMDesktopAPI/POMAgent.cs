@@ -283,7 +283,7 @@ namespace Galdevia.POM.DesktopAPI
 		public int AGTLogon(String agentExt, string pwd, bool isForce, string locale, string timeZone, string zone, string agentName, POMAgentSkill[] agentSkills, string orgName)
 		{
 			tracer.fine("POMAgent::AGTLogon() with skills info - " + this.agentID);
-			if (agentExt == null || pwd == null || locale == null || zone == null || agentName == null || agentSkills == null)
+			if (agentExt == null || pwd == null || locale == null || zone == null || agentName == null || agentSkills == null || orgName == null)
 			{
 				tracer.error("POMAgent::AGTLogon() - Invalid argument.");
 				return (int)ErrorCodes.POM_INVALID_DATA;

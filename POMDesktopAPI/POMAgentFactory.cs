@@ -284,7 +284,10 @@ public class POMAgentFactory
             {
                 try
                 {
-                    libUserAddressMap[pamAddress] = newSocketClient;
+                    lock (libUserAddressMap)
+                    {
+                        libUserAddressMap[pamAddress] = newSocketClient;
+                    }
                     break;
                 }
                 catch (Exception)
@@ -806,11 +809,17 @@ public class POMAgentFactory
                 }
             }
 
-            agentMap.Remove(id);
+            lock (agentMap)
+            {
+                agentMap.Remove(id);
+            }
         }
         
         POMAgent agent = new POMAgent(id, sockClient);
-        agentMap.Add(id, pAgtHdlrInt);
+        lock (agentMap)
+        {
+            agentMap.Add(id, pAgtHdlrInt);
+        }
 
         lock (agentSocketMap)
         {
@@ -882,8 +891,15 @@ public class POMAgentFactory
     public static bool removePOMAgent(string id) {
         try {
             POMAgent exAgnt = getExistingPOMAgent(id);
-            agentSocketMap.Remove(exAgnt);
-            object removedAgent = agentMap.Remove(id);
+            lock (agentSocketMap)
+            {
+                agentSocketMap.Remove(exAgnt);
+            }
+            object removedAgent;
+            lock (agentMap)
+            {
+                removedAgent = agentMap.Remove(id);
+            }
             POMAgentFactory.tracer.finest("removePOMAgent() - removing agent " + id + " object : " + removedAgent);
             if(removedAgent == null) {
                 return false;
@@ -900,7 +916,10 @@ public class POMAgentFactory
         ICollection IDList = null;
 
         if (agentMap != null) {
-            IDList = agentMap.Keys;
+            lock (agentMap)
+            {
+                IDList = new List<string>(agentMap.Keys);
+            }
         }
         return IDList;
     }
@@ -976,7 +995,10 @@ public class POMAgentFactory
                     POMAgentFactory.tracer.finest("FindPAMSocketInfoForZone() - found PAMSocketInfo for zoneName = " + zoneName + " IP = " + pamSocketInfo.ipAddress + " Port = " + pamSocketInfo.port);
                 }
             }
-            POMAgentFactory.tracer.finest("FindPAMSocketInfoForZone() - Returning PAMSocketInfo for zoneName = " + zoneName + " IP = " + pamSocketInfo.ipAddress + " Port = " + pamSocketInfo.port);
+            if (pamSocketInfo != null)
+            {
+                POMAgentFactory.tracer.finest("FindPAMSocketInfoForZone() - Returning PAMSocketInfo for zoneName = " + zoneName + " IP = " + pamSocketInfo.ipAddress + " Port = " + pamSocketInfo.port);
+            }
         }
         catch (Exception ex)
         {
@@ -1044,7 +1066,10 @@ public class POMAgentFactory
             if(key != null)
             {
                 POMAgentFactory.tracer.finest("POMAgentFactory::RemoveSCMappingInLibUserAddressMap() Removing mapping for " + key.ipAddress + ":" + key.port);
-                libUserAddressMap[key] = null;
+                lock (libUserAddressMap)
+                {
+                    libUserAddressMap[key] = null;
+                }
             }
         }
         catch (Exception ex)

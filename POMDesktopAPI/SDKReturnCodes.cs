@@ -46,7 +46,7 @@ namespace POMDesktopApi
         /// Unable to login. Invalid AgentID.
         /// </summary>
         AGTLogon_State_Not_Changed = 10,
-        AGTLogon_Object_Not_Created = 10,
+        AGTLogon_Object_Not_Created = 11,
 
         /// <summary>
         /// The command you executed for listing jobs for this media is not completed.
@@ -205,7 +205,7 @@ namespace POMDesktopApi
         /// <summary>
         /// Cannot end conference wthout ownership.
         /// </summary>
-        AGTEndConf_Not_Conf_Owner = 301,
+        AGTEndConf_Not_Conf_Owner = 302,
 
         /// <summary>
         /// Cannot change ownership for conference.

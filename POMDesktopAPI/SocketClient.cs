@@ -612,6 +612,11 @@ namespace POMDesktopAPI
 		{
 			Tracer.getTracer().finest("SocketClient:ExitAfterCleanup() for " + pamAddress.ipAddress + ":" + pamAddress.port);
 			try{
+				if (secTcpClient != null)
+				{
+					secTcpClient.Close();
+				}
+
 				if (packetProcessor != null)
 				{
 					packetProcessor.AbortThread();

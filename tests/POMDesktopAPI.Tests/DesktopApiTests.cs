@@ -65,6 +65,7 @@ public class DesktopApiTests
         Assert.Equal(0, handler.Await("AGTLogonRESP")[0]);
         Assert.Equal(0, agent.AGTLogon("1003", "secret1003", true, "en_US", "UTC", "Default", "Jane Doe", skills, "Acme"));
         Assert.Equal(0, handler.Await("AGTLogonRESP")[0]);
+        Assert.Equal(9997, agent.AGTLogon("1003", "secret1003", true, "en_US", "UTC", "Default", "Jane Doe", skills, null));
         Assert.Equal(0, agent.AGTLogon("1003", "wrong", true, "en_US", "UTC", "Default"));
         Assert.Equal(4, handler.Await("AGTLogonRESP")[0]);
 
@@ -81,6 +82,8 @@ public class DesktopApiTests
         Assert.Equal(0, agent.AGTStateChange(POMAgentState.NotReady, "7", "Lunch", false));
         Assert.Equal(new object[] { POMAgentState.NotReady, 0 }, handler.Await("AGTStateChangeRESP"));
         Assert.Equal(POMAgentState.NotReady, handler.Await("AGTStateChangedNotify")[0]);
+        pam.Push("1004 AGTStateChangeRESP 9004");
+        Assert.Equal(new object[] { POMAgentState.OutOfService, 9004 }, handler.Await("AGTStateChangeRESP"));
 
         agent.AGTPendingLogout();
         Assert.Equal(0, handler.Await("AGTPendingLogoutRESP")[0]);
@@ -347,6 +350,10 @@ public class DesktopApiTests
         agent.AGTGetTimezones();
         POMKeyValuePair[] timezones = (POMKeyValuePair[])handler.Await("AGTGetTimezonesRESP")[0];
         Assert.Equal(PamFixture.Data("timezone"), timezones.Select(t => t.key + "=" + t.value));
+        pam.Push("1013 AGTGetTimezonesRESP 9050|");
+        object[] noTimezones = handler.Await("AGTGetTimezonesRESP");
+        POMKeyValuePair none = Assert.Single((POMKeyValuePair[])noTimezones[0]);
+        Assert.Equal(new object[] { "", "", 9050 }, new[] { none.key, none.value, noTimezones[1] });
         agent.AGTGetZoneList();
         Assert.Equal(new object[] { PamFixture.Data("zone"), 0 }, handler.Await("AGTGetZoneListRESP"));
         agent.AGTGetErrorString(4);

@@ -1,3 +1,4 @@
+using System;
 using POMDesktopAPI;
 using Xunit;
 
@@ -16,5 +17,10 @@ public class PacketTests
         Assert.Equal("agent 7", message.getCommandHeader().getAgentId());
         Assert.Equal(42, message.getCommandHeader().getPacketID());
         Assert.Equal(new[] { "101;Sale", "", "sessionID=s-1" }, message.getCommandParams());
+
+        message.addParameter(new[] { "more" });
+        Message parsed = SocketUtil.processPacketReceived(System.Text.Encoding.UTF8.GetBytes(message.getCommandPacket() + (char)SocketUtil.ETX));
+        Assert.Equal(new[] { "101;Sale", "", "sessionID=s-1", "more" }, parsed.getCommandParams());
+        Assert.Throws<NullReferenceException>(() => new AgentCommand(AgentAPIList.AGTLogon, "1003", "1003", null).encode());
     }
 }

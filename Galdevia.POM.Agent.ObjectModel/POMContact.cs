@@ -1320,6 +1320,10 @@ namespace Galdevia.POM.Agent.ObjectModel
                 Lastname.value = changedAttribute.value;
                 updated = true;
             }
+            else if (UpdateAttribute(changedAttribute, PhoneFields))
+            {
+                updated = true;
+            }
             else if (UpdateAttribute(changedAttribute, EmailFields))
             {
                 updated = true;
@@ -1343,6 +1347,20 @@ namespace Galdevia.POM.Agent.ObjectModel
                 if (fields[i].key == changedAttribute.key)
                 {
                     fields[i].value = changedAttribute.value;
+                    updated = true;
+                    break;
+                }
+            }
+            return updated;
+        }
+        private bool UpdateAttribute(POMAttribute changedAttribute, POMPhone[] phones)
+        {
+            var updated = false;
+            for (var i = 0; i < phones.Length; i++)
+            {
+                var phone = phones[i];
+                if (UpdateAttribute(changedAttribute, new POMAttribute[] { phone.phoneNumber, phone.countryCode, phone.timezone, phone.state, phone.wireless }))
+                {
                     updated = true;
                     break;
                 }

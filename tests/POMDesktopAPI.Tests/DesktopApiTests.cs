@@ -278,6 +278,9 @@ public class DesktopApiTests
         Assert.Equal("s-9", changed[1]);
         Assert.True(details.UpdateAttribute((POMAttribute)changed[0]));
         Assert.Equal("Jack", details.Firstname.value);
+        pam.Push("1009 AGTCustomerDetailsChanged sessionID=s-9|phone1=5559999");
+        Assert.True(details.UpdateAttribute((POMAttribute)handler.Await("AGTCustomerDetailsChanged")[0]));
+        Assert.Equal("5559999", details.PhoneFields[0].phoneNumber.value);
         agent.AGTSetCustomerDetail(new POMKeyValuePair { key = "notes", value = "discount=10%" }, "s-9");
         handler.Await("AGTSetCustomerDetailRESP");
         Assert.Equal("discount=10%", ((POMAttribute)handler.Await("AGTCustomerDetailsChanged")[0]).value);
